@@ -1,0 +1,1 @@
+public enum PLATFORM { Mac, Android }

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PlayerData
+{
+	public static int controlType = PlayerPrefs.GetInt("controlType");
+	public static int coinTotal = PlayerPrefs.GetInt("coinTotal");
+	public static int[] curUpgrade = new int[5];
+
+	static PlayerData()
+	{
+		for(int i = 0; i < curUpgrade.Length; i++)
+			curUpgrade[i] = PlayerPrefs.GetInt("upgrade" + i);
+	}
+
+	public static void SetCoins(int _coins)
+	{
+		coinTotal = _coins;
+		PlayerPrefs.SetInt("coinTotal", coinTotal);
+	}
+}

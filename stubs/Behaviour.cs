@@ -1,0 +1,7 @@
+// Unity stand-in: Behaviour.
+namespace UnityEngine;
+
+public class Behaviour : Component
+{
+	public bool enabled = true;
+}

@@ -1,0 +1,6 @@
+// Unity stand-in: Collider.
+namespace UnityEngine;
+
+public class Collider : Component
+{
+}

@@ -1,0 +1,6 @@
+// Unity stand-in: Light.
+namespace UnityEngine;
+
+public class Light : Behaviour
+{
+}

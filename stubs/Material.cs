@@ -1,0 +1,12 @@
+// Unity stand-in: Material.
+namespace UnityEngine;
+
+public class Material
+{
+	public int renderQueue;
+	public Texture mainTexture;
+	Dictionary<string, Vector4> vectors = new();
+	public void SetVector(string n, Vector4 v) => vectors[n] = v;
+	public Vector4 GetVector(string n) => vectors[n];
+	public void SetTextureOffset(string n, Vector2 o) => vectors[n] = new(o.x, o.y, 0, 0);
+}

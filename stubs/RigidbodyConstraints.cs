@@ -1,0 +1,4 @@
+// Unity stand-in: RigidbodyConstraints.
+namespace UnityEngine;
+
+public enum RigidbodyConstraints { None, FreezeAll }

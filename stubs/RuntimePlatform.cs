@@ -1,0 +1,4 @@
+// Unity stand-in: RuntimePlatform.
+namespace UnityEngine;
+
+public enum RuntimePlatform { OSXPlayer, Android }

@@ -1,0 +1,4 @@
+// NGUI stand-in: TweenAlpha.
+public class TweenAlpha : UITweener
+{
+}

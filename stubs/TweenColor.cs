@@ -1,0 +1,4 @@
+// NGUI stand-in: TweenColor.
+public class TweenColor : UITweener
+{
+}

@@ -1,0 +1,4 @@
+// NGUI stand-in: TweenScale.
+public class TweenScale : UITweener
+{
+}

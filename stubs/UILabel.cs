@@ -1,0 +1,7 @@
+// NGUI stand-in: UILabel.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour
+{
+	public string text;
+}

@@ -1,0 +1,4 @@
+// Unity stand-in: Vector2.
+namespace UnityEngine;
+
+public record struct Vector2(float x, float y);

@@ -1,0 +1,4 @@
+// Unity stand-in: WaitForSeconds.
+namespace UnityEngine;
+
+public record WaitForSeconds(float seconds);
