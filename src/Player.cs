@@ -133,6 +133,7 @@ public class Player : PlayerControls
 			splashPos.y = splashPos.y + 30;
 			camSplash.transform.position = splashPos;
 			
+			Splash();
 			StartCoroutine(Die());
 		}
 	}

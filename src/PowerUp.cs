@@ -217,8 +217,11 @@ public class PowerUp : MonoBehaviour
 		
 		Audio.sfx.gotPup.Play();
 		
-		// Adds 0.1 boost per level of upgrade 4. No multiplier timer is started here.
+		// Adds 0.1 boost per level of upgrade 4; the mult ends after multTime ticks.
 		vehicle.boost += 0.1f*PlayerData.curUpgrade[4];
+		multOn = true;
+		multTimer = 0;
+		InvokeRepeating("MultOn", 1, 1);
 	}
 	
 	public void MultOn() 
