@@ -43,7 +43,7 @@ public static class Scene
 		for(int i = 0; i < road; i++)
 			(map._wayPoints[i] = Obj("wp" + i).transform).position = new Vector3(500, 0, 500 + 55*i);
 		map.car1 = Add<Car>("car1");
-		map.car1.startWP = 5;
+		map.car1.startWP = 2;
 		map.coins = Add<ObjectPool>("coins");
 		map.coins.objects = new PoolObject[40];
 		for(int i = 0; i < 40; i++)
