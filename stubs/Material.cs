@@ -8,5 +8,7 @@ public class Material
 	Dictionary<string, Vector4> vectors = new();
 	public void SetVector(string n, Vector4 v) => vectors[n] = v;
 	public Vector4 GetVector(string n) => vectors[n];
-	public void SetTextureOffset(string n, Vector2 o) => vectors[n] = new(o.x, o.y, 0, 0);
+	Dictionary<string, Vector2> offsets = new();
+	public void SetTextureOffset(string n, Vector2 o) => offsets[n] = o;
+	public Vector2 GetTextureOffset(string n) => offsets[n];
 }

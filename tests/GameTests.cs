@@ -107,6 +107,7 @@ public class GameTests
 		SetBar(0.75f);
 		Run(600, KeyCode.UpArrow);
 		Assert.True(Map.showHealth);
+		Assert.Equal(new Vector2(0, 0.25f), pup.pupMat.GetTextureOffset("_MainTex"));
 		Assert.True(pup.overlayRepair.activeSelf);
 		Assert.Equal(0.25f, pup.healthBar.localScale.y, 3);
 		Assert.False(pup.inUse);
