@@ -6,12 +6,6 @@ public class PlayerData
 	public static int coinTotal = PlayerPrefs.GetInt("coinTotal");
 	public static int[] curUpgrade = new int[5];
 
-	static PlayerData()
-	{
-		for(int i = 0; i < curUpgrade.Length; i++)
-			curUpgrade[i] = PlayerPrefs.GetInt("upgrade" + i);
-	}
-
 	public static void SetCoins(int _coins)
 	{
 		coinTotal = _coins;
