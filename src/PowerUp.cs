@@ -183,6 +183,7 @@ public class PowerUp : MonoBehaviour
 		magColorTween.ResetToBeginning();
 		magColorTween.PlayForward();
 		// Ticks once per second; the magnet ends after magTime ticks.
+		CancelInvoke("MagnetOn");
 		InvokeRepeating("MagnetOn", 1, 1);
 	}
 
@@ -221,6 +222,7 @@ public class PowerUp : MonoBehaviour
 		vehicle.boost += 0.1f*PlayerData.curUpgrade[4];
 		multOn = true;
 		multTimer = 0;
+		CancelInvoke("MultOn");
 		InvokeRepeating("MultOn", 1, 1);
 	}
 	

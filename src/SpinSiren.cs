@@ -24,7 +24,7 @@ public class SpinSiren : MonoBehaviour
 	public void Awake()
 	{
 		tf = transform;
-		origRot = transform.rotation;
+		origRot = transform.localRotation;
 		
 		if(startDisabled)
 			enabled = false;
@@ -66,9 +66,7 @@ public class SpinSiren : MonoBehaviour
 
 	public void SetOrigState ()
 	{
-		// Restores the saved rotation as a world rotation, even though Update spins in local
-		// space.
-		transform.rotation = origRot;
+		transform.localRotation = origRot;
 	}
 
 
